@@ -2,29 +2,35 @@ using AutoNotifier;
 
 namespace Example
 {
-    /// <summary>
-    /// Counter whose fields become notifying properties.
-    /// </summary>
+    /// <summary>Counter that shows each attribute.</summary>
     public partial class Counter : IAutoNotifier
     {
-        private int _count;
+        int _count;
 
         [property: AutoNotifierChanged(nameof(LimitChanged))]
-        private int _limit = 3;
+        int _limit = 1;
 
         [property: AutoNotifierIgnore]
-        private string _note;
+        internal string _seen;
 
-        private readonly object _gate = new object();
+        readonly object _gate = new object();
 
-        /// <summary>
-        /// Limit that the last change callback saw.
-        /// </summary>
-        public int SeenLimit { get; private set; }
+        [AutoCommand(nameof(Reset), nameof(CanReset), nameof(_gate))]
+        AutoCommand _resetCommand;
 
-        private void LimitChanged()
+        void LimitChanged() => _seen += Limit;
+
+        [AutoNotifierCommand(nameof(CanIncrement))]
+        void Increment() => Count++;
+
+        bool CanIncrement() => _count < _limit;
+
+        void Reset()
         {
-            SeenLimit = Limit;
+            _seen += System.Threading.Monitor.IsEntered(_gate);
+            Count = 0;
         }
+
+        bool CanReset() => _count > 0;
     }
 }

@@ -1,33 +1,33 @@
-using System.Collections.Generic;
-using Example;
 using Xunit;
 
-namespace AutoNotifier.Tests
+namespace Example
 {
     public class CounterTests
     {
         [Fact]
-        public void ChangedValuesNotifyAndRunCallbacks()
+        public void PropertiesNotifyChangedValuesOnly()
         {
             var counter = new Counter();
-            var names = new List<string>();
-            counter.PropertyChanged += (s, e) => names.Add(e.PropertyName);
-            counter.Count = 0;
-            counter.Limit = 3;
-            Assert.Empty(names);
-            Assert.Equal(0, counter.SeenLimit);
+            counter.PropertyChanged += (s, e) => counter._seen += e.PropertyName;
+            counter.Limit = 1;
             counter.Count = 2;
             counter.Limit = 5;
-            Assert.Equal(new[] { "Count", "Limit" }, names);
-            Assert.Equal(2, counter.Count);
-            Assert.Equal(5, counter.SeenLimit);
+            Assert.Equal("CountLimit5", counter._seen);
+            Assert.Null(typeof(Counter).GetProperty("Seen"));
+            Assert.Null(typeof(Counter).GetProperty("Gate"));
         }
 
         [Fact]
-        public void IgnoredAndReadonlyFieldsHaveNoProperty()
+        public void CommandsRunAndFollowTheirChecks()
         {
-            Assert.Null(typeof(Counter).GetProperty("Note"));
-            Assert.Null(typeof(Counter).GetProperty("Gate"));
+            var counter = new Counter();
+            counter.IncrementCommand.CanExecuteChanged += (s, e) => counter._seen += "Changed";
+            counter.IncrementCommand.Execute(null);
+            Assert.False(counter.IncrementCommand.CanExecute(null));
+            Assert.Same(counter.ResetCommand, counter.ResetCommand);
+            counter.ResetCommand.Execute(null);
+            Assert.Equal("ChangedTrueChanged", counter._seen);
+            Assert.False(counter.ResetCommand.CanExecute(null));
         }
     }
 }
